@@ -1,0 +1,43 @@
+using System;
+using System.Windows.Input;
+
+namespace DevAssidentApp.Design
+{
+  /// <summary>
+  /// Always executable, and passes the stored object rather than the command parameter to every
+  /// subscribed Say delegate.
+  /// </summary>
+  class RelayCommand : ICommand
+  {
+    public delegate void Say(object obj);
+
+    Say c;
+    object control;
+
+    public RelayCommand(Say a, object obj)
+    {
+      c = new Say(a);
+      control = obj;
+    }
+
+
+
+    public event EventHandler CanExecuteChanged ;
+
+    public bool CanExecute(object parameter)
+    {
+      return true;
+    }
+    public void Execute(object parameter)
+    {
+      c(control);
+    }
+
+
+    public event Say ClickA
+    {
+      add { c += value; }
+      remove { c -= value; }
+    }
+  }
+}
