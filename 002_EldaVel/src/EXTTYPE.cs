@@ -1,7 +1,7 @@
 namespace EldaVel
 {
     /// <summary>
-    /// The values run 0 to 11, and ETC is also the name GetExt returns for an unknown extension.
+    /// The values run 0 to 12, and ETC is also the name GetExt returns for an unknown extension.
     /// </summary>
     public enum EXTTYPE
     {
@@ -16,7 +16,8 @@ namespace EldaVel
         XML=8,
         MP3=9,
         PNG=10,
-        ETC=11
+        ETC=11,
+        JPG=12
     }
 
 }
