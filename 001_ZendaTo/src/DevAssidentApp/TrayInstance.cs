@@ -1,11 +1,10 @@
 using ZendaTo.Classes;
 using ZendaTo.Design;
-using ZendaTo.Sockets;
 using ZendaTo.TrayShowcase;
 using ZendaTo.Util;
 using EldaVel;
 using DevAssidentApp.Design;
-using Hardcodet.Wpf.TaskbarNotification;
+using H.NotifyIcon;
 using Microsoft.Win32;
 using System;
 using System.Windows;
@@ -90,6 +89,9 @@ namespace DevAssidentApp
         menu.Items.Add(QuitMenu);
 
         TrayIconElem.ContextMenu = menu;
+        // An icon made in code shows in the tray only once it is created. Efficiency mode stays
+        // off, since it would throttle the whole program, the link board included.
+        TrayIconElem.ForceCreate(false);
 
         FancyBalloon balloon = new FancyBalloon();
         balloon.BalloonText = "Evsaza Link Accsident";

@@ -5,8 +5,7 @@ using System.IO;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using EvsazaHotKey;
-using ZendaTo.Control;
+using ZendaTo.Controls;
 using ZendaTo.Design;
 using ZendaTo.Properties;
 using ZendaTo.Util;
@@ -309,7 +308,7 @@ namespace DevAssidentApp.Design
 
             // White is treated as "no colour": the panel keeps its default background, and the
             // border stays red until it is unselected.
-            if (!color.Equals(Brushes.White))
+            if (((SolidColorBrush)color).Color != Colors.White)
             {
                 panel.Background = bean.Color;
                 border.BorderBrush = bean.Color;
@@ -423,7 +422,7 @@ namespace DevAssidentApp.Design
             // Edit mode adds 15 to the width; here only 10 is added over the text width. The width
             // is recomputed from the new text on every keystroke.
             double hieghtS = getContentWidth(tb.Text) + 10;
-            ((parent.Parent as LinkControl).Width = hieghtS);
+            (parent.Parent as LinkControl).Width = hieghtS;
             
         }
 
