@@ -8,7 +8,7 @@ namespace ZendaTo.Design
   public partial class HelpWindow : Window
   {
     /// <summary>
-    /// Only loads its XAML, which declares no content.
+    /// Shows how to use the link board.
     /// </summary>
     public HelpWindow()
     {
