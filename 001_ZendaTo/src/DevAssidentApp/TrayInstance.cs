@@ -63,29 +63,29 @@ namespace DevAssidentApp
 
         ContextMenu menu = new ContextMenu();
 
-        MenuItem firstMenu = new MenuItem();
-        firstMenu.Header = "Regedit(Start Program)";
-        firstMenu.Click += new RoutedEventHandler(trayFirstMenu_Click);
-        menu.Items.Add(firstMenu);
+        MenuItem RegistMenu = new MenuItem();
+        RegistMenu.Header = "Regedit(Start Program)";
+        RegistMenu.Click += new RoutedEventHandler(trayRegistMenu_Click);
+        menu.Items.Add(RegistMenu);
 
-        MenuItem SecondMenu = new MenuItem();
-        SecondMenu.Header = "UnRegedit(Start Program)";
-        SecondMenu.Click += new RoutedEventHandler(traySecondMenu_Click);
-        menu.Items.Add(SecondMenu);
+        MenuItem UnRegistMenu = new MenuItem();
+        UnRegistMenu.Header = "UnRegedit(Start Program)";
+        UnRegistMenu.Click += new RoutedEventHandler(trayUnRegistMenu_Click);
+        menu.Items.Add(UnRegistMenu);
         
-        MenuItem McellarMenu = new MenuItem();
-        McellarMenu.Header = "GC Collect";
-        McellarMenu.Click += new RoutedEventHandler(memoryCelar);
-        menu.Items.Add(McellarMenu);
+        MenuItem MemoryClearMenu = new MenuItem();
+        MemoryClearMenu.Header = "GC Collect";
+        MemoryClearMenu.Click += new RoutedEventHandler(memoryClear);
+        menu.Items.Add(MemoryClearMenu);
 
-        MenuItem appUpdate = new MenuItem();
-        appUpdate.Header = "Update";
-        appUpdate.Click += new RoutedEventHandler(this.appUpdate);
-        menu.Items.Add(appUpdate);
+        MenuItem UpdateMenu = new MenuItem();
+        UpdateMenu.Header = "Update";
+        UpdateMenu.Click += new RoutedEventHandler(appUpdate);
+        menu.Items.Add(UpdateMenu);
 
         MenuItem QuitMenu = new MenuItem();
         QuitMenu.Header = "Quit";
-        QuitMenu.Click += new RoutedEventHandler(ci_Click);
+        QuitMenu.Click += new RoutedEventHandler(trayQuitMenu_Click);
         menu.Items.Add(QuitMenu);
 
         TrayIconElem.ContextMenu = menu;
@@ -106,17 +106,17 @@ namespace DevAssidentApp
      
     }
 
-    void trayFirstMenu_Click(object sender, RoutedEventArgs e)
+    void trayRegistMenu_Click(object sender, RoutedEventArgs e)
     {
       SetStartup(true);
     }
 
-    void traySecondMenu_Click(object sender, RoutedEventArgs e)
+    void trayUnRegistMenu_Click(object sender, RoutedEventArgs e)
     {
       SetStartup(false);
     }
 
-    void memoryCelar(object sender, RoutedEventArgs e)
+    void memoryClear(object sender, RoutedEventArgs e)
     {
       // Objects released by finalizers are only reclaimed by the second collect.
       GC.Collect();
@@ -135,11 +135,8 @@ namespace DevAssidentApp
       }
     }
 
-    void ci_Click(object sender, RoutedEventArgs e)
+    void trayQuitMenu_Click(object sender, RoutedEventArgs e)
     {
-      if (_popup != null)
-      {
-      }
       // Set before Shutdown, so it is already true while shutdown handlers run.
       Config.IsQuit = true;
       Application.Current.Shutdown();
@@ -147,10 +144,10 @@ namespace DevAssidentApp
 
     private void RegistBaseDir()
     {
-      string subKey = AppDomain.CurrentDomain.BaseDirectory;
+      string appPath = AppDomain.CurrentDomain.BaseDirectory;
       string keyName = @"SOFTWARE\EvsazaLinkAccident";
       RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(keyName, true);
-      registryKey.SetValue("BaseDir", subKey);
+      registryKey.SetValue("BaseDir", appPath);
     }
 
     /// <summary>
@@ -159,14 +156,14 @@ namespace DevAssidentApp
     /// </summary>
     public void SetStartup(Boolean isRegist)
     {
-      string subKey = AppDomain.CurrentDomain.BaseDirectory;
+      string appPath = AppDomain.CurrentDomain.BaseDirectory;
       string keyName = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Run";
       RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(keyName, true);
       if ((registryKey.GetValue("ZendaTo") == null) && (isRegist))
       {
         // BaseDirectory ends with a separator, so C:\App\ becomes C:\App\ZendaTo.exe.
-        subKey = subKey + "ZendaTo.exe";
-        registryKey.SetValue("ZendaTo",subKey);
+        appPath = appPath + "ZendaTo.exe";
+        registryKey.SetValue("ZendaTo",appPath);
         MessageBox.Show("시작프로그램으로 등록되었습니다.");
       }
       else
@@ -205,7 +202,6 @@ namespace DevAssidentApp
         if (_popup.IsLoaded == false)
         {
           _popup.Dispose();
-          _popup = null;
           _popup = new DragDropSample();
           DebugUtil.Log("Create popup@ : " + _popup.GetHashCode());
         }
@@ -229,7 +225,6 @@ namespace DevAssidentApp
 
         window.ShowDialog();
         (window as DragDropSample).Dispose();
-        window = null;
       }
       else
       {
