@@ -156,10 +156,10 @@ namespace DevAssidentApp.Design
             newElement.InnerText = "Content";
             rootNode.AppendChild(newElement);
             
-            String exeLoaction = AppDomain.CurrentDomain.BaseDirectory;
+            String exeLocation = AppDomain.CurrentDomain.BaseDirectory;
             // xy.xml holds one Item element with WIDTH and HEIGHT attributes and is overwritten
             // each time the window closes.
-            doc.Save(exeLoaction + "xy.xml");
+            doc.Save(exeLocation + "xy.xml");
         }
 
         /// <summary>
@@ -169,15 +169,15 @@ namespace DevAssidentApp.Design
         {
             try
             {
-                String exeLoaction = AppDomain.CurrentDomain.BaseDirectory;
-                if (!File.Exists(exeLoaction + "xy.xml")) return;
+                String exeLocation = AppDomain.CurrentDomain.BaseDirectory;
+                if (!File.Exists(exeLocation + "xy.xml")) return;
 
                 //XML 읽기
                 XmlDocument doc = new XmlDocument();
                 // With no resolver, external entities and DTDs referenced by the file are not
                 // fetched while loading.
                 doc.XmlResolver = null;
-                doc.Load(exeLoaction + "xy.xml");
+                doc.Load(exeLocation + "xy.xml");
                 XmlNode parentNode = doc.DocumentElement;
                 XmlNodeList nodeList = parentNode.ChildNodes;
                 // Every child must carry WIDTH and HEIGHT; a missing attribute throws, and the
@@ -226,8 +226,6 @@ namespace DevAssidentApp.Design
             }
             System.Diagnostics.Debug.WriteLine("Target Form Dropped");
 
-            LinkEntity bean = new LinkEntity();
-
             string content = null;
             string path = null;
             string type = null;
@@ -244,11 +242,11 @@ namespace DevAssidentApp.Design
                 {
                     // File.GetAttributes throws if the dropped path no longer exists, and that
                     // exception is not caught here.
-                    FileType fileExt = isFileOrDir(file);
+                    FileType fileType = isFileOrDir(file);
 
                     content = FileUtil.getFileName(file);
                     path = file;
-                    type = fileExt.ToString();
+                    type = fileType.ToString();
 
                     
                     
@@ -381,12 +379,11 @@ namespace DevAssidentApp.Design
             // LinkControl.
             cm.Tag = tb;
             cm.Opened += new RoutedEventHandler(cm_Opened);
-            MenuItem ci = null;
-            ci = new MenuItem();
-            ci.Header = "remove";
-            ci.Tag = tb;
-            ci.Click += new RoutedEventHandler(ci_Click);
-            cm.Items.Add(ci);
+            MenuItem removeMenu = new MenuItem();
+            removeMenu.Header = "remove";
+            removeMenu.Tag = tb;
+            removeMenu.Click += new RoutedEventHandler(removeMenu_Click);
+            cm.Items.Add(removeMenu);
 
             tb.ContextMenu = cm;
 
@@ -415,14 +412,14 @@ namespace DevAssidentApp.Design
         private void tbe_TextChanged(object sender, TextChangedEventArgs e)
         {
             TextBox tb = (sender as TextBox);
-            (((TextBox)sender).Tag as DevAssidentApp.Model.LinkEntity).Caption = tb.Text;
+            (tb.Tag as LinkEntity).Caption = tb.Text;
             StackPanel parent = (tb.Parent as StackPanel);
-            ((parent.Children[1] as TextBlock)).Text = tb.Text;
+            (parent.Children[1] as TextBlock).Text = tb.Text;
 
             // Edit mode adds 15 to the width; here only 10 is added over the text width. The width
             // is recomputed from the new text on every keystroke.
-            double hieghtS = getContentWidth(tb.Text) + 10;
-            (parent.Parent as LinkControl).Width = hieghtS;
+            double contentWidth = getContentWidth(tb.Text) + 10;
+            (parent.Parent as LinkControl).Width = contentWidth;
             
         }
 
@@ -459,7 +456,7 @@ namespace DevAssidentApp.Design
             }
         }
 
-        void ci_Click(object sender, RoutedEventArgs e)
+        void removeMenu_Click(object sender, RoutedEventArgs e)
         {
             if (!((sender as MenuItem).Tag is TextBlock)) return;
             try
@@ -490,14 +487,14 @@ namespace DevAssidentApp.Design
         public void LinkTextBlock_Click(object obj)
         {
             TextBlock tb = obj as TextBlock;
-            LinkEntity content = tb.Tag as LinkEntity;
+            LinkEntity linkData = tb.Tag as LinkEntity;
 
             try
             {
-                ShowMessage(content.Path.ToString());
+                ShowMessage(linkData.Path);
                 // The path is handed to the shell, so folders open in the file browser, URLs open
                 // in the default browser and files open in their associated program.
-                System.Diagnostics.Process.Start(content.Path);
+                System.Diagnostics.Process.Start(linkData.Path);
             }
             catch (Exception ex)
             {
@@ -604,17 +601,17 @@ namespace DevAssidentApp.Design
             }
 
 
-            String exeLoaction = AppDomain.CurrentDomain.BaseDirectory;
-            doc.Save(exeLoaction+"config.xml");
+            String exeLocation = AppDomain.CurrentDomain.BaseDirectory;
+            doc.Save(exeLocation+"config.xml");
             
         }
         public bool LinkDataLoading()
         {
-            String exeLoaction = AppDomain.CurrentDomain.BaseDirectory;
+            String exeLocation = AppDomain.CurrentDomain.BaseDirectory;
             
             // A missing config.xml counts as success, so a first start shows an empty board and
             // the backup search in the constructor stops.
-            if (!File.Exists(exeLoaction + "config.xml")) return true;
+            if (!File.Exists(exeLocation + "config.xml")) return true;
 
             //XML 읽기
             XmlDocument doc = new XmlDocument();
@@ -622,7 +619,7 @@ namespace DevAssidentApp.Design
 
             try
             {
-                doc.Load(exeLoaction + "config.xml");
+                doc.Load(exeLocation + "config.xml");
             }catch(Exception e)
             {
                 // Only a parse failure returns false; that is what makes the constructor try an
@@ -699,16 +696,16 @@ namespace DevAssidentApp.Design
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             //마우스 드래그
-            gridCanvas.PreviewMouseLeftButtonDown += new MouseButtonEventHandler(MyCanvas_PreviewMouseLeftButtonDown);
+            gridCanvas.PreviewMouseLeftButtonDown += new MouseButtonEventHandler(gridCanvas_PreviewMouseLeftButtonDown);
             gridCanvas.MouseLeftButtonDown += new MouseButtonEventHandler(gridCanvas_MouseLeftButtonDown);
-            gridCanvas.PreviewMouseMove += new MouseEventHandler(MyCanvas_PreviewMouseMove);
+            gridCanvas.PreviewMouseMove += new MouseEventHandler(gridCanvas_PreviewMouseMove);
             
-            gridCanvas.PreviewMouseLeftButtonUp += new MouseButtonEventHandler(MyCanvas_PreviewMouseLeftButtonUp);
-            this.PreviewKeyDown += new KeyEventHandler(window1_PreviewKeyDown);
+            gridCanvas.PreviewMouseLeftButtonUp += new MouseButtonEventHandler(gridCanvas_PreviewMouseLeftButtonUp);
+            this.PreviewKeyDown += new KeyEventHandler(DragDropSample_PreviewKeyDown);
 
 
         }
-        void window1_PreviewKeyDown(object sender, KeyEventArgs e)
+        void DragDropSample_PreviewKeyDown(object sender, KeyEventArgs e)
         {
             // Escape drops the adorner without moving anything, but other selected links that
             // DragMoved already shifted stay where they are.
@@ -717,7 +714,7 @@ namespace DevAssidentApp.Design
                 DragFinished(true);
             }
         }
-        void MyCanvas_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        void gridCanvas_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             // _isDown is set only by a press on an icon, so releases elsewhere pass on to
             // Window_MouseUp.
@@ -730,7 +727,7 @@ namespace DevAssidentApp.Design
 
         void DragFinished(Boolean cancelled)
         {
-            // Releases the capture taken in MyCanvas_PreviewMouseLeftButtonDown.
+            // Releases the capture taken in gridCanvas_PreviewMouseLeftButtonDown.
             Mouse.Capture(null);
             if (_isDragging)
             {
@@ -756,7 +753,7 @@ namespace DevAssidentApp.Design
             _isDown = false;
         }
 
-        void MyCanvas_PreviewMouseMove(object sender, MouseEventArgs e)
+        void gridCanvas_PreviewMouseMove(object sender, MouseEventArgs e)
         {
             if (_isDown)
             {
@@ -793,12 +790,10 @@ namespace DevAssidentApp.Design
                 {
                     if (_originalElement != node)
                     {
-                        var xxx = curPos.X - _startPoint.X;
-                        var yyy = curPos.Y - _startPoint.Y;
                         // Each link is placed at its stored original position plus the shift,
                         // which depends on OriXY having been called when the selection was made.
-                        Canvas.SetTop(node, node.OriTopOnCanvas + yyy);
-                        Canvas.SetLeft(node, node.OriLeftOnCanvas + xxx);
+                        Canvas.SetTop(node, node.OriTopOnCanvas + _overlayElement.TopOffset);
+                        Canvas.SetLeft(node, node.OriLeftOnCanvas + _overlayElement.LeftOffset);
                     }
 
                 }
@@ -822,7 +817,7 @@ namespace DevAssidentApp.Design
             Console.WriteLine(e.ButtonState);
         }
 
-        private void MyCanvas_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        private void gridCanvas_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             // Presses on empty canvas and on buttons are left for the buttons and for the window's
             // selection rectangle.
@@ -838,12 +833,12 @@ namespace DevAssidentApp.Design
                 _isDown = true;
                 _startPoint = e.GetPosition(gridCanvas);
                 _originalElement = e.Source as UIElement;
-                Image _imgElement = (_originalElement as Image);
+                Image imgElement = (_originalElement as Image);
 
                 // The press lands on the Image, but the element that moves is its LinkControl, two
                 // parents up.
-                if(_imgElement.Parent is StackPanel)
-                    _originalElement =(Border)((_imgElement.Parent as StackPanel).Parent);
+                if(imgElement.Parent is StackPanel)
+                    _originalElement =(Border)((imgElement.Parent as StackPanel).Parent);
                                     
                 // The canvas takes the capture so the move and release events keep arriving even
                 // when the pointer leaves the icon.
@@ -859,18 +854,18 @@ namespace DevAssidentApp.Design
         #endregion
         private FileType isFileOrDir(string path)
         {
-            FileType FileExt = FileType.FILE;
+            FileType fileType = FileType.FILE;
 
             FileAttributes attr = File.GetAttributes(path);
             if ((attr & FileAttributes.Directory) == FileAttributes.Directory)
             {
-                FileExt = FileType.DIR;
+                fileType = FileType.DIR;
             }
             else
             {
-                FileExt = FileType.FILE;
+                fileType = FileType.FILE;
             }
-            return FileExt;
+            return fileType;
         }
 
         /// <summary>
@@ -888,15 +883,12 @@ namespace DevAssidentApp.Design
         private int getEnglishCharType(string str)
         {
             int ef_width = 1;
-            System.Text.ASCIIEncoding objSocket = new System.Text.ASCIIEncoding();
-            byte[] AsBytes = new byte[64];
+            System.Text.ASCIIEncoding ascii = new System.Text.ASCIIEncoding();
             // Characters outside ASCII become "?" bytes in this encoding.
-            AsBytes = objSocket.GetBytes(str);
-            byte c;
-            foreach (byte charEach in AsBytes)
+            byte[] asBytes = ascii.GetBytes(str);
+            foreach (byte c in asBytes)
             {
-                c = charEach;
-                if (c > ((byte)97) && c < ((byte)123))
+                if (c > 97 && c < 123)
                     ef_width = 0;
 
                 Console.WriteLine("{0} => {1}", str, c);
@@ -912,112 +904,110 @@ namespace DevAssidentApp.Design
         private double getWidthStr(string str)
         {
             double width = 1;
-            int sum = 0;
-            System.Text.ASCIIEncoding objSocket = new System.Text.ASCIIEncoding();
-            byte[] AsBytes = new byte[64];
-            AsBytes = objSocket.GetBytes(str);
-            byte c;
-            foreach (byte charEach in AsBytes)
+            int code = 0;
+            System.Text.ASCIIEncoding ascii = new System.Text.ASCIIEncoding();
+            byte[] asBytes = ascii.GetBytes(str);
+            foreach (byte charEach in asBytes)
             {
-                sum = (int)charEach;
+                code = charEach;
             }
 
-            if (sum == 49){
+            if (code == 49){
                 width = 6.8;
-            }else if (sum == ((byte)32))
+            }else if (code == 32)
             {
                 width = 5.2;
-           }else if (sum == ((byte)33))
+           }else if (code == 33)
             {
-                width = 4f;
-            }else if (sum == ((byte)35))
+                width = 4;
+            }else if (code == 35)
             {
                 width = 7.4;
-            }else if (sum == ((byte)36))
+            }else if (code == 36)
             {
                 width = 6.7;
-            }else if (sum == ((byte)37))
+            }else if (code == 37)
             {
                 width = 10.3;
-            }else if (sum == ((byte)38))
+            }else if (code == 38)
             {
                 width = 10.4;
-            }else if (sum == ((byte)45))
+            }else if (code == 45)
             {
-                width = 5f;
-            }else if (sum == ((byte)64))
+                width = 5;
+            }else if (code == 64)
             {
-                width = 12f;
-            }else if (sum == ((byte)61))
-            {
-                width = 8.6;
-            }else if (sum == ((byte)94))
+                width = 12;
+            }else if (code == 61)
             {
                 width = 8.6;
-            }else if (sum == ((byte)95))
+            }else if (code == 94)
+            {
+                width = 8.6;
+            }else if (code == 95)
             {
                 width = 5.5;
-            }else if (sum == ((byte)97))
+            }else if (code == 97)
             {
                 width = 6.4;    
-            }else if (sum == ((byte)98))
+            }else if (code == 98)
             {
                 width = 6.5;  
-            }else if (sum == ((byte)99))
+            }else if (code == 99)
             {
                 width = 5.8;    
-            }else if (sum == ((byte)105))
+            }else if (code == 105)
             {
                 width = 3;  
-            }else if (sum == ((byte)106))
+            }else if (code == 106)
             {
                 width = 3;  
-            }else if (sum == ((byte)114))
+            }else if (code == 114)
             {
                 width = 5.4;  
-            }else if (sum == ((byte)115))
+            }else if (code == 115)
             {
                 width = 5.4;  
-            }else if (sum == ((byte)109))
+            }else if (code == 109)
             {
                 width = 10.8;  
-            }else if (sum == ((byte)116))
+            }else if (code == 116)
             {
                 width = 7.8;  
-            }else if (sum == ((byte)117))
+            }else if (code == 117)
             {
                 width = 7.8;  
-            }else if (sum == ((byte)118))
+            }else if (code == 118)
             {
                 width = 7.8;  
-            }else if (sum == ((byte)119))
+            }else if (code == 119)
             {
                 width = 9.4;  
-            }else if (sum == ((byte)46))
+            }else if (code == 46)
             {
                 width = 2.9;  
-            }else if (sum == ((byte)40))
+            }else if (code == 40)
             {
                 width = 3.8;  
-            }else if (sum == ((byte)41))
+            }else if (code == 41)
             {
                 width = 3.8;  
-            }else if (sum >= ((byte)65) && sum < ((byte)91))
+            }else if (code >= 65 && code < 91)
             {
                 width = 8.4;  
-            }else if (sum == ((byte)91))
+            }else if (code == 91)
             {
                 width = 3.7;  
-            }else if (sum == ((byte)93))
+            }else if (code == 93)
             {
                 width = 3.7;  
-            }else if (sum == ((byte)92))
+            }else if (code == 92)
             {
                 width = 9.3;  
-            }else if (sum == ((byte)101))
+            }else if (code == 101)
             {
                 width = 6.7;  
-            }else if (sum == ((byte)111))
+            }else if (code == 111)
             {
                 width = 7.3;  
             }else
@@ -1259,11 +1249,11 @@ namespace DevAssidentApp.Design
 
             // New URL links always appear at (200, 230); several added in a row lie on top of one
             // another until they are moved.
-            Point coord = new Point((int)200, (int)200);
+            Point coord = new Point(200, 200);
 
             // The new URL link is drawn but not saved here; it reaches config.xml on Save or when
             // the window closes.
-            DrawResult(coord.X, coord.Y + (30), 100, 20, content, path, FileType.URL.ToString());
+            DrawResult(coord.X, coord.Y + 30, 100, 20, content, path, FileType.URL.ToString());
 
            
         }
@@ -1295,16 +1285,16 @@ namespace DevAssidentApp.Design
         {
             if (selectedLink.Count < 1) return;
             // The same 1000 start limits the top value.
-            double xval = 1000;
+            double yval = 1000;
             foreach (LinkControl node in selectedLink)
             {
-                double curXval = Canvas.GetTop(node);
-                if (curXval < xval) xval = curXval;
+                double curYval = Canvas.GetTop(node);
+                if (curYval < yval) yval = curYval;
             }
 
             foreach (LinkControl node in selectedLink)
             {
-                Canvas.SetTop(node, xval);
+                Canvas.SetTop(node, yval);
                 node.OriXY();
             }
         }
@@ -1312,18 +1302,18 @@ namespace DevAssidentApp.Design
         private void BtnSortTop2_Click(object sender, RoutedEventArgs e)
         {
             if (selectedLink.Count < 1) return;
-            double xval = 1000;
+            double yval = 1000;
             foreach (LinkControl node in selectedLink)
             {
-                double curXval = Canvas.GetTop(node);
-                if (curXval < xval) xval = curXval;
+                double curYval = Canvas.GetTop(node);
+                if (curYval < yval) yval = curYval;
             }
             int index = 0;
             foreach (LinkControl node in selectedLink)
             {
                 // Stacks the selection downward 40 apart in selection order: with a top of 50, the
                 // links land at 50, 90, 130 and so on.
-                Canvas.SetTop(node, xval+(index*40));
+                Canvas.SetTop(node, yval+(index*40));
                 index++;
                 node.OriXY();
             }
@@ -1365,20 +1355,20 @@ namespace DevAssidentApp.Design
                     // Edit mode makes each link 15 wider and 5 taller, and turning it off takes
                     // the same amounts back off. The two branches must stay symmetric or the size
                     // drifts with every toggle.
-                    int SIUM = 15;
+                    int editSizeStep = 15;
                     if (this._editMode == false)
                     {
                         tb.Visibility = Visibility.Collapsed;
                         tbe.Visibility = Visibility.Visible;
-                        border.Height = border.Height + SIUM -10;
-                        border.Width = border.Width + SIUM;
+                        border.Height = border.Height + editSizeStep -10;
+                        border.Width = border.Width + editSizeStep;
                     }
                     else
                     {
                         tb.Visibility = Visibility.Visible;
                         tbe.Visibility = Visibility.Collapsed;
-                        border.Height = border.Height - SIUM +10;
-                        border.Width = border.Width - SIUM;
+                        border.Height = border.Height - editSizeStep +10;
+                        border.Width = border.Width - editSizeStep;
                     }
                     
                 }
@@ -1497,15 +1487,15 @@ namespace DevAssidentApp.Design
         {
             try
             {
-                String exeLoaction = AppDomain.CurrentDomain.BaseDirectory;
+                String exeLocation = AppDomain.CurrentDomain.BaseDirectory;
 
-                FileUtil.CreateDir(exeLoaction + "memo");
+                FileUtil.CreateDir(exeLocation + "memo");
 
                 Button button = sender as Button;
                 // The button Tag ("1" to "3") picks memo1.txt to memo3.txt in the memo folder
                 // beside the executable.
                 String num = button.Tag.ToString();
-                string path = exeLoaction + "memo/memo"+num+".txt";
+                string path = exeLocation + "memo/memo"+num+".txt";
                 openMemo(path);
 
             }
@@ -1528,7 +1518,6 @@ namespace DevAssidentApp.Design
 
            
             FileInfo file = new FileInfo(filePath);
-            filePath = file.FullName;
             // Opens the memo with whatever program the system links to .txt files.
             System.Diagnostics.Process.Start(file.FullName);
 
