@@ -14,10 +14,10 @@ namespace EldaVel
         {
             if (file == null || file.Length < 1) return file;
 
-            int filelength = file.LastIndexOf("\\");
-            string filePath = file.Substring(filelength + 1);
+            int lastSeparator = file.LastIndexOf("\\");
+            string fileName = file.Substring(lastSeparator + 1);
 
-            return filePath;
+            return fileName;
 
         }
         public static string GetExt(string path)

@@ -11,12 +11,12 @@ namespace DevAssidentApp.Design
   {
     public delegate void Say(object obj);
 
-    Say c;
+    Say handler;
     object control;
 
-    public RelayCommand(Say a, object obj)
+    public RelayCommand(Say say, object obj)
     {
-      c = new Say(a);
+      handler = say;
       control = obj;
     }
 
@@ -30,14 +30,14 @@ namespace DevAssidentApp.Design
     }
     public void Execute(object parameter)
     {
-      c(control);
+      handler(control);
     }
 
 
     public event Say ClickA
     {
-      add { c += value; }
-      remove { c -= value; }
+      add { handler += value; }
+      remove { handler -= value; }
     }
   }
 }

@@ -60,7 +60,7 @@ namespace ZendaTo.Classes
         {
           BrushConverter bc = new BrushConverter();
 
-          Brush br = (Brush)bc.ConvertFromString(((PropertyInfo)value).Name.ToString());
+          Brush br = (Brush)bc.ConvertFromString(((PropertyInfo)value).Name);
           return br;
         }
         else
