@@ -21,6 +21,8 @@ namespace DevAssidentApp
   public class TrayInstance
   {
     private DevAssidentApp.Design.DragDropSample _popup;
+    // Kept in a field: an icon held only by a local is collected and leaves the tray.
+    private TaskbarIcon TrayIconElem;
     static TrayInstance _trayInstance = null;
 
     public TrayInstance()
@@ -48,7 +50,7 @@ namespace DevAssidentApp
     {
       try
       {
-        TaskbarIcon TrayIconElem = new TaskbarIcon();
+        TrayIconElem = new TaskbarIcon();
         TrayIconElem.Name = "EvsazaLinkAssident";
         TrayIconElem.ToolTip = "Evsaza Link Assident";
         TrayIconElem.ToolTipText = "Evsaza Link Assident";
@@ -132,6 +134,8 @@ namespace DevAssidentApp
       }
       catch (Exception ex)
       {
+        DebugUtil.Log(ex.Message);
+        MessageBox.Show(ex.Message);
       }
     }
 
@@ -148,6 +152,7 @@ namespace DevAssidentApp
       string keyName = @"SOFTWARE\EvsazaLinkAccident";
       RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(keyName, true);
       registryKey.SetValue("BaseDir", appPath);
+      registryKey.Close();
     }
 
     /// <summary>
@@ -176,6 +181,7 @@ namespace DevAssidentApp
         registryKey.DeleteValue("ZendaTo", false);
         MessageBox.Show("시작프로그램 해제되었습니다.");
       }
+      registryKey.Close();
     }
 
     /// <summary>
