@@ -118,12 +118,12 @@ namespace DevAssidentApp.Design
         {
             if(e.Key == Key.Delete)
             {
-                // Removes every selected link from the canvas. The list itself is not cleared, so
-                // its entries still point to controls that are no longer shown.
+                // Removes every selected link from the canvas, then empties the selection.
                 foreach (LinkControl node in selectedLink)
                 {
                     gridCanvas.Children.Remove(node);
                 }
+                selectedLink.Clear();
             }
         }
 
@@ -416,9 +416,9 @@ namespace DevAssidentApp.Design
             StackPanel parent = (tb.Parent as StackPanel);
             (parent.Children[1] as TextBlock).Text = tb.Text;
 
-            // Edit mode adds 15 to the width; here only 10 is added over the text width. The width
-            // is recomputed from the new text on every keystroke.
-            double contentWidth = getContentWidth(tb.Text) + 10;
+            // Edit mode adds 15 to the width, so 15 is added over the text width here too. The
+            // width is recomputed from the new text on every keystroke.
+            double contentWidth = getContentWidth(tb.Text) + 15;
             (parent.Parent as LinkControl).Width = contentWidth;
             
         }
@@ -472,7 +472,7 @@ namespace DevAssidentApp.Design
                     {
                         gridCanvas.Children.Remove(node);
                     }
-                    
+                    selectedLink.Clear();
                 }else{
                     gridCanvas.Children.Remove((((tb.Parent as StackPanel).Parent as Border)));    
                 }
@@ -707,8 +707,8 @@ namespace DevAssidentApp.Design
         }
         void DragDropSample_PreviewKeyDown(object sender, KeyEventArgs e)
         {
-            // Escape drops the adorner without moving anything, but other selected links that
-            // DragMoved already shifted stay where they are.
+            // Escape drops the adorner without moving anything, and puts back the other selected
+            // links that DragMoved already shifted.
             if (e.Key == Key.Escape && _isDragging)
             {
                 DragFinished(true);
@@ -745,6 +745,14 @@ namespace DevAssidentApp.Design
                         {
                             node.OriXY();
                         }
+                    }
+                }
+                else
+                {
+                    foreach (LinkControl node in selectedLink)
+                    {
+                        Canvas.SetTop(node, node.OriTopOnCanvas);
+                        Canvas.SetLeft(node, node.OriLeftOnCanvas);
                     }
                 }
                 _overlayElement = null;
@@ -1261,9 +1269,8 @@ namespace DevAssidentApp.Design
         private void BtnSortLeft_Click(object sender, RoutedEventArgs e)
         {
             if (selectedLink.Count < 1) return;
-            // Starts from 1000, so when every selected link lies further right than 1000 they all
-            // line up at 1000, not at the smallest left.
-            double xval = 1000;
+            // Starts from the largest double, so the links line up at the smallest left.
+            double xval = double.MaxValue;
             foreach(LinkControl node in selectedLink)
             {
                 double curXval = Canvas.GetLeft(node);
@@ -1284,8 +1291,8 @@ namespace DevAssidentApp.Design
         private void BtnSortTop1_Click(object sender, RoutedEventArgs e)
         {
             if (selectedLink.Count < 1) return;
-            // The same 1000 start limits the top value.
-            double yval = 1000;
+            // The same start finds the smallest top.
+            double yval = double.MaxValue;
             foreach (LinkControl node in selectedLink)
             {
                 double curYval = Canvas.GetTop(node);
@@ -1302,7 +1309,7 @@ namespace DevAssidentApp.Design
         private void BtnSortTop2_Click(object sender, RoutedEventArgs e)
         {
             if (selectedLink.Count < 1) return;
-            double yval = 1000;
+            double yval = double.MaxValue;
             foreach (LinkControl node in selectedLink)
             {
                 double curYval = Canvas.GetTop(node);
@@ -1322,7 +1329,7 @@ namespace DevAssidentApp.Design
         private void BtnSortLeftDivid_Click(object sender, RoutedEventArgs e)
         {
             if (selectedLink.Count < 1) return;
-            double xval = 1000;
+            double xval = double.MaxValue;
             foreach (LinkControl node in selectedLink)
             {
                 double curXval = Canvas.GetLeft(node);
