@@ -20,8 +20,8 @@ namespace EldaVel
         }
         public static void Log(object msg)
         {
-            // The hh format is a 12-hour clock with no AM/PM, so 09:00 and 21:00 log alike.
-            string time = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+            // HH is the 24-hour clock, so 09:00 and 21:00 log apart.
+            string time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             string fileTime = DateTime.Now.ToString("yyyyMMdd") + ".log";
 
             string message = time + " (" + processid + ") " + (msg == null ? "" : msg.ToString());
